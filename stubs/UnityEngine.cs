@@ -119,14 +119,13 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		internal static List<KeyValuePair<float, KeyValuePair<MonoBehaviour, IEnumerator>>> waiting =
-			new List<KeyValuePair<float, KeyValuePair<MonoBehaviour, IEnumerator>>> ();
+		internal static List<(float at, MonoBehaviour owner, IEnumerator routine)> waiting =
+			new List<(float at, MonoBehaviour owner, IEnumerator routine)> ();
 
 		public void StartCoroutine (IEnumerator routine) {
 			if (!routine.MoveNext ()) return;
 			WaitForSeconds wait = routine.Current as WaitForSeconds;
-			waiting.Add (new KeyValuePair<float, KeyValuePair<MonoBehaviour, IEnumerator>> (
-				Time.time + (wait == null ? 0 : wait.seconds), new KeyValuePair<MonoBehaviour, IEnumerator> (this, routine)));
+			waiting.Add ((Time.time + (wait == null ? 0 : wait.seconds), this, routine));
 		}
 	}
 
@@ -215,9 +214,9 @@ namespace UnityEngine {
 				body.transform.position += (Vector3) (body.velocity * deltaTime);
 			}
 			foreach (Component c in all.Where (c => c)) c.SendMessage ("Update");
-			var due = MonoBehaviour.waiting.Where (w => w.Key <= time).ToList ();
+			var due = MonoBehaviour.waiting.Where (w => w.at <= time).ToList ();
 			MonoBehaviour.waiting.RemoveAll (due.Contains);
-			foreach (var w in due.Where (w => w.Value.Key)) w.Value.Key.StartCoroutine (w.Value.Value);
+			foreach (var w in due.Where (w => w.owner)) w.owner.StartCoroutine (w.routine);
 		}
 	}
 
