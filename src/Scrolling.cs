@@ -21,20 +21,19 @@ public class Scrolling : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		//Make a new Vector3 for movement from the scene incmeneted by time
+		//Make a new Vector3 for movement per second from the scene
 		movement = new Vector3 (speed.x * direction.x,
 		                        speed.y * direction.y,
 		                        speed.z * direction.z);
-		movement *= Time.deltaTime;
 	}
 	
 	/// <summary>
-	/// Applies the latest frame's step once per physics step; movement is zero before the first
-	/// Update.
+	/// Moves by the latest movement for the length of this physics step; movement is zero before the
+	/// first Update.
 	/// </summary>
 	void FixedUpdate ()
 	{
-		//Increment position by movment (distance moved this frame)
-		transform.Translate (movement);
+		//Increment position by movment (distance moved this physics step)
+		transform.Translate (movement * Time.deltaTime);
 	}
 }

@@ -162,6 +162,6 @@ public class GameTests {
 	public void scrollingMovesTheBackground () {
 		Host.build (SceneManager.GAMEPLAY);
 		Host.frames (10);
-		Assert.True (GameObject.Find ("background").transform.position.y < 0);
+		Assert.Equal (-0.2f, GameObject.Find ("background").transform.position.y, 4);
 	}
 }
