@@ -17,7 +17,7 @@ public class Brick : MonoBehaviour {
 	/// <summary>
 	/// The player collides only while falling, so each landing adds jumpForce upward.
 	/// </summary>
-	void OnCollisionEnter2D(Collision2D collider) {
-		collider.gameObject.rigidbody2D.AddForce(new Vector2(0, jumpForce));
+	void OnCollisionEnter2D(Collision2D collision) {
+		collision.gameObject.rigidbody2D.AddForce(new Vector2(0, jumpForce));
 	}
 }
