@@ -16,7 +16,7 @@ namespace UnityEngine {
 		internal virtual bool alive { get { return !destroyed; } }
 
 		public static implicit operator bool (Object o) {
-			return (object) o != null && o.alive;
+			return o != null && o.alive;
 		}
 
 		public static void Destroy (Object o) {
